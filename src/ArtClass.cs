@@ -31,9 +31,10 @@ namespace 生徒美術展データ入力アプリVersion2
 
             生徒名簿Font = new Font("ＭＳ 明朝", 10.5f);
             生徒名簿Recs = new RectangleF[3];
-            生徒名簿sfC = new StringFormat();
+            // NoClip: Mono's print surface clips text laid out in a rectangle away.
+            生徒名簿sfC = new StringFormat(StringFormatFlags.NoClip);
             生徒名簿sfC.Alignment = StringAlignment.Center;
-            生徒名簿sfL = new StringFormat();
+            生徒名簿sfL = new StringFormat(StringFormatFlags.NoClip);
             生徒名簿sfL.Alignment = StringAlignment.Near;
         }
 

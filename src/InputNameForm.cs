@@ -354,6 +354,9 @@ namespace 生徒美術展データ入力アプリVersion2
         {
             bool Err = false;
 
+            // Mono's print surface takes these coordinates as points, not as the printer's 1/100 inch.
+            if (Type.GetType("Mono.Runtime") != null) e.Graphics.ScaleTransform(0.72f, 0.72f);
+
             e.Graphics.DrawString(Mfm.学校ID + "  " + Mfm.正式名 + "  生徒名簿", Mfm.ArtC.生徒名簿Font, Brushes.Black, 60, 40);
 
             e.Graphics.DrawString("生徒ID", Mfm.ArtC.生徒名簿Font, Brushes.Black, Mfm.ArtC.生徒名簿Recs[0], Mfm.ArtC.生徒名簿sfC);
@@ -429,6 +432,15 @@ namespace 生徒美術展データ入力アプリVersion2
                 {
                     FormatFlags = StringFormatFlags.DirectionVertical
                 };
+                // libgdiplus draws no vertical text: under Mono the lines are turned a quarter turn
+                // instead, the first line on the right at x=420 and the rest to its left.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    SF.FormatFlags = 0;
+                    e.Graphics.TranslateTransform(420, 100);
+                    e.Graphics.RotateTransform(90);
+                    e.Graphics.TranslateTransform(-350, -100);
+                }
                 // Drawn vertically at x=350, in the gap between the left block (ending at 320) and
                 // the right block (starting at 420).
                 e.Graphics.DrawString("必ず訂正してください。\n学年が入力されていない者がいます。\n生徒氏名が入力されているのに\n入力エラーがありました。", Mfm.ArtC.生徒名簿Font, Brushes.Black, 350, 100, SF);
