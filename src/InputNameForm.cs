@@ -87,6 +87,9 @@ namespace 生徒美術展データ入力アプリVersion2
             // Commits a cell still being edited, so its CellValueChanged runs and Saved reflects
             // it before the check.
             this.Validate();
+            // Mono's Validate does nothing, so the grid's cell and current row edits are committed here.
+            dgvName.EndEdit();
+            BindingContext[dTbl].EndCurrentEdit();
 
             int Cnt = 0;
             if (Saved)

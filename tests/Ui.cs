@@ -22,7 +22,8 @@ namespace Tests
     static class Ui
     {
         static readonly Queue<string> answers = new Queue<string>();
-        static Timer answerer;
+        // Mono's timers tick on the thread that made them, and tests may run on several.
+        [ThreadStatic] static Timer answerer;
         static bool aborting;
 
         /// <summary>Title and message of each dialog answered, in order.</summary>
@@ -129,7 +130,9 @@ namespace Tests
                 Dialogs.Add(d.Text + ":" + message);
                 var buttons = All(d).OfType<Button>().ToList();
                 var text = aborting || answers.Count == 0 ? (buttons.Any(b => b.Text == "No") ? "No" : "OK") : answers.Dequeue();
-                buttons.First(b => b.Text == text).PerformClick();
+                // A dialog without the wanted button is noted, so the test's check of Dialogs fails.
+                if (!buttons.Any(b => b.Text == text)) Dialogs.Add("no button " + text);
+                (buttons.FirstOrDefault(b => b.Text == text) ?? buttons.Last()).PerformClick();
             };
             answerer.Start();
         }
