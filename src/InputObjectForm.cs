@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 
 namespace 生徒美術展データ入力アプリVersion2
 {
@@ -48,6 +49,7 @@ namespace 生徒美術展データ入力アプリVersion2
         private MenuStrip menuStrip1;
         private ContextMenuStrip contextMenuStrip1;
         private SaveFileDialog saveFileDialog1;
+        private ToolTip toolTip1;
 
         public InputObjectForm(MainForm Mfm)
         {
@@ -105,9 +107,13 @@ namespace 生徒美術展データ入力アプリVersion2
             // checks, then reattached for the next close.
             FormClosing -= InputObjectForm_FormClosing;
 
-            Close();
+            // Posted to the message loop: Mono disposes a dialog closed in Shown before its loop starts.
+            BeginInvoke((Action)(() =>
+            {
+                Close();
 
-            FormClosing += InputObjectForm_FormClosing;
+                FormClosing += InputObjectForm_FormClosing;
+            }));
         }
 
         private void InputObjectForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -489,6 +495,18 @@ namespace 生徒美術展データ入力アプリVersion2
             e.ToolTipText = Mfm.ArtC.MakersWithGrade(id, dTbl氏名);
         }
 
+        private void dgv作品一覧_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            // Mono's grid neither raises CellToolTipTextNeeded nor shows a cell's tooltip, so there the
+            // handler is run from here and its text shown by toolTip1.
+            if (Type.GetType("Mono.Runtime") == null) return;
+
+            var args = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
+                BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { "", e.RowIndex, e.ColumnIndex }, null);
+            dgv作品一覧_CellToolTipTextNeeded(sender, args);
+            toolTip1.SetToolTip(dgv作品一覧, args.ToolTipText);
+        }
+
         private void txt_Validated(object sender, EventArgs e)
         {
             var t = (TextBox)sender;
@@ -577,6 +595,8 @@ namespace 生徒美術展データ入力アプリVersion2
             // Validate raises Validated on the focused text box, so text typed but not yet left is
             // written into the current row before the commit and the check.
             Validate();
+            // Mono's Validate does nothing, so the focused text box's Validated is raised here.
+            if (ActiveControl is TextBox) txt_Validated(ActiveControl, EventArgs.Empty);
 
             dgv作品一覧.SelectionChanged -= dgv作品一覧_SelectionChanged;
 
@@ -796,6 +816,7 @@ namespace 生徒美術展データ入力アプリVersion2
             menuStrip1 = new MenuStrip();
             contextMenuStrip1 = new ContextMenuStrip(components);
             saveFileDialog1 = new SaveFileDialog();
+            toolTip1 = new ToolTip(components);
             pictureBox1 = new PictureBox();
             ((ISupportInitialize)dgv生徒名簿).BeginInit();
             statusStrip1.SuspendLayout();
@@ -947,6 +968,7 @@ namespace 生徒美術展データ入力アプリVersion2
             dgv作品一覧.TabIndex = 36;
             dgv作品一覧.CellContextMenuStripNeeded += dgv作品一覧_CellContextMenuStripNeeded;
             dgv作品一覧.CellToolTipTextNeeded += dgv作品一覧_CellToolTipTextNeeded;
+            dgv作品一覧.CellMouseEnter += dgv作品一覧_CellMouseEnter;
             dgv作品一覧.CellValueChanged += dgv作品一覧_CellValueChanged;
             dgv作品一覧.SelectionChanged += dgv作品一覧_SelectionChanged;
             dgv作品一覧.DragDrop += dgv作品一覧_DragDrop;
@@ -971,6 +993,8 @@ namespace 生徒美術展データ入力アプリVersion2
             // contextMenuStrip1
             contextMenuStrip1.Name = "contextMenuStrip1";
             contextMenuStrip1.Size = new Size(61, 4);
+            // toolTip1
+            toolTip1.ShowAlways = true;
             // pictureBox1
             pictureBox1.Image = (System.Drawing.Image)resources.GetObject("pictureBox1.Image");
             pictureBox1.Location = new Point(415, 142);
