@@ -56,13 +56,21 @@ namespace Tests
             {
                 Assert.False(Enabled(f, "印刷ToolStripMenuItem"));
                 dgv.Rows[1].Cells["生徒氏名"].Value = " 佐藤花子";
-                dgv.Rows[1].Cells["学年"].Value = 3;
+                Assert.Equal("現在の入力済み人数：0人", Status(f));
+                dgv.Rows[2].Cells["生徒氏名"].Value = "山田太郎";
+                dgv.Rows[2].Cells["学年"].Value = 2;
                 Assert.Equal("現在の入力済み人数：1人", Status(f));
                 Assert.True(Enabled(f, "印刷ToolStripMenuItem"));
+
+                // The grade is still in the cell's editor when the form is closed.
+                dgv.CurrentCell = dgv.Rows[1].Cells["学年"];
+                dgv.BeginEdit(true);
+                dgv.EditingControl.Text = "3";
                 Ui.Answer("Yes");
                 Ui.Click(f, "閉じるToolStripMenuItem_Click");
             });
             Assert.Equal("佐藤花子|3", Ui.Pupil("02"));
+            Assert.Equal("山田太郎|2", Ui.Pupil("03"));
             Assert.Equal(new[] { "確認:変更を保存しますか？" }, Ui.Dialogs);
         }
     

@@ -152,11 +152,15 @@ namespace Tests
         public void Excel出力は制作者のある作品を名前と学年付きで出しErrを付ける()
         {
             NewDb(new[] { "001", "01,02", "立体：彫刻", "30cm" }, new[] { "003", "02", "", "" }, new[] { "004", "", "平面：版画", "A4" });
-            Ui.Exec("UPDATE 作品一覧 SET 非選考 = 1, 素材 = '木', 備考 = '重い' WHERE 作品ID = '001'");
+            Ui.Exec("UPDATE 作品一覧 SET 非選考 = 1, 備考 = '重い' WHERE 作品ID = '001'");
             Ui.Answer("OK", "OK");
             string sheet = null;
             Works((f, dgv) =>
             {
+                // Typed but not yet left: the export takes it all the same.
+                var t = Ui.Get<TextBox>(f, "txt素材");
+                t.Focus();
+                t.Text = "木";
                 sheet = Ui.Output(() => Ui.Click(f, "作品一覧のExcel出力ToolStripMenuItem_Click"));
                 f.Close();
             });
