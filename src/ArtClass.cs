@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.Windows.Forms;
 
 namespace 生徒美術展データ入力アプリVersion2
 {
@@ -105,6 +106,18 @@ namespace 生徒美術展データ入力アプリVersion2
                 return true;
             }
              return false;
+        }
+        /// <summary>
+        /// Mono's grid neither raises CellContextMenuStripNeeded nor shows a cell's menu, so there a
+        /// right click on a cell runs the form's handler and shows the menu that it gives.
+        /// </summary>
+        internal void セルのメニュー表示(object sender, DataGridViewCellMouseEventArgs e, DataGridViewCellContextMenuStripNeededEventHandler needed)
+        {
+            if (Type.GetType("Mono.Runtime") == null || e.Button != MouseButtons.Right) return;
+
+            var args = new DataGridViewCellContextMenuStripNeededEventArgs(e.ColumnIndex, e.RowIndex);
+            needed(sender, args);
+            args.ContextMenuStrip?.Show(Cursor.Position);
         }
 
 

@@ -49,6 +49,7 @@ namespace 生徒美術展データ入力アプリVersion2
             this.dgvName.Size = new System.Drawing.Size(300, 407);
             this.dgvName.TabIndex = 8;
             this.dgvName.CellContextMenuStripNeeded += new System.Windows.Forms.DataGridViewCellContextMenuStripNeededEventHandler(this.dgvName_CellContextMenuStripNeeded);
+            this.dgvName.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvName_CellMouseDown);
             this.dgvName.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvName_CellEnter);
             this.dgvName.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvName_CellValueChanged);
             this.dgvName.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgvName_EditingControlShowing);

@@ -281,6 +281,11 @@ namespace 生徒美術展データ入力アプリVersion2
 
         }
 
+        private void dgvName_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            Mfm.ArtC.セルのメニュー表示(sender, e, dgvName_CellContextMenuStripNeeded);
+        }
+
         private void このデータを削除ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int Inx = dgvName.CurrentRow.Index;

@@ -330,6 +330,11 @@ namespace 生徒美術展データ入力アプリVersion2
             }
         }
 
+        private void dgv作品一覧_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            Mfm.ArtC.セルのメニュー表示(sender, e, dgv作品一覧_CellContextMenuStripNeeded);
+        }
+
         private void contextMenuStripItems全消去_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("この行の登録内容を全消去します\n\nよろしいですか？", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Warning)
@@ -969,6 +974,7 @@ namespace 生徒美術展データ入力アプリVersion2
             dgv作品一覧.CellContextMenuStripNeeded += dgv作品一覧_CellContextMenuStripNeeded;
             dgv作品一覧.CellToolTipTextNeeded += dgv作品一覧_CellToolTipTextNeeded;
             dgv作品一覧.CellMouseEnter += dgv作品一覧_CellMouseEnter;
+            dgv作品一覧.CellMouseDown += dgv作品一覧_CellMouseDown;
             dgv作品一覧.CellValueChanged += dgv作品一覧_CellValueChanged;
             dgv作品一覧.SelectionChanged += dgv作品一覧_SelectionChanged;
             dgv作品一覧.DragDrop += dgv作品一覧_DragDrop;

@@ -126,9 +126,9 @@ namespace Tests
             Ui.Pupil("02", "佐藤花子", 3);
             Roster((f, dgv) =>
             {
-                dgv.CurrentCell = dgv.Rows[1].Cells["生徒氏名"];
+                var menu = Ui.RightClick(f, "dgvName", 1, 1);
                 Ui.Answer("OK", "Yes");
-                Ui.Click(f, "このデータを削除ToolStripMenuItem_Click");
+                menu.Items[0].PerformClick();
                 Assert.Equal("現在の入力済み人数：1人", Status(f));
                 f.Close();
             });

@@ -119,15 +119,13 @@ namespace Tests
             NewDb(new[] { "001", "01,02", "立体：彫刻", "30cm" });
             Works((f, dgv) =>
             {
-                Ui.Call(f, "dgv作品一覧_CellContextMenuStripNeeded", dgv, new DataGridViewCellContextMenuStripNeededEventArgs(3, 0));
-                var menu = Ui.Get<ContextMenuStrip>(f, "contextMenuStrip1");
+                var menu = Ui.RightClick(f, "dgv作品一覧", 3, 0);
                 Assert.Equal(new[] { "この行の登録内容を全消去", "01の消去", "02の消去" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
                 Ui.Answer("Yes");
                 menu.Items[1].PerformClick();
                 Assert.Equal("02", dgv.Rows[0].Cells["制作者ID"].Value);
 
-                Ui.Call(f, "dgv作品一覧_CellContextMenuStripNeeded", dgv, new DataGridViewCellContextMenuStripNeededEventArgs(3, 0));
-                Assert.Single(menu.Items);
+                Assert.Single(Ui.RightClick(f, "dgv作品一覧", 3, 0).Items);
                 Ui.Answer("Yes", "Yes");
                 menu.Items[0].PerformClick();
                 Assert.Equal("現在の入力済み作品数：0個 内、立体の個数：0個", Status(f));

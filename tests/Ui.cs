@@ -114,6 +114,15 @@ namespace Tests
         /// <summary>Runs an event handler of the form, with an empty EventArgs.</summary>
         internal static void Click(Form f, string handler) => Call(f, handler, null, EventArgs.Empty);
 
+        /// <summary>Right-clicks a cell of the grid and returns the menu that shows.</summary>
+        internal static ContextMenuStrip RightClick(Form f, string grid, int column, int row)
+        {
+            Call(f, grid + "_CellMouseDown", Get<DataGridView>(f, grid), new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
+            var menu = Get<ContextMenuStrip>(f, "contextMenuStrip1");
+            Assert.True(menu.Visible);
+            return menu;
+        }
+
         internal static T Get<T>(object o, string field) =>
             (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
