@@ -23,6 +23,9 @@ namespace 生徒美術展データ入力アプリVersion2
         internal StringFormat 生徒名簿sfL { get; }
 
         internal int rowN { get; set; }
+
+        /// <summary>True when running under Mono, whose Windows Forms and printing differ from Windows.</summary>
+        internal static bool IsMono { get; } = Type.GetType("Mono.Runtime") != null;
         public ArtClass()
         {
             正種別 = new string[] { "平面：デザイン（横置き）", "平面：デザイン（縦置き）", "平面：映像",
@@ -113,7 +116,7 @@ namespace 生徒美術展データ入力アプリVersion2
         /// </summary>
         internal void セルのメニュー表示(object sender, DataGridViewCellMouseEventArgs e, DataGridViewCellContextMenuStripNeededEventHandler needed)
         {
-            if (Type.GetType("Mono.Runtime") == null || e.Button != MouseButtons.Right) return;
+            if (!IsMono || e.Button != MouseButtons.Right) return;
 
             var args = new DataGridViewCellContextMenuStripNeededEventArgs(e.ColumnIndex, e.RowIndex);
             needed(sender, args);

@@ -363,7 +363,7 @@ namespace 生徒美術展データ入力アプリVersion2
             bool Err = false;
 
             // Mono's print surface takes these coordinates as points, not as the printer's 1/100 inch.
-            if (Type.GetType("Mono.Runtime") != null) e.Graphics.ScaleTransform(0.72f, 0.72f);
+            if (ArtClass.IsMono) e.Graphics.ScaleTransform(0.72f, 0.72f);
 
             e.Graphics.DrawString(Mfm.学校ID + "  " + Mfm.正式名 + "  生徒名簿", Mfm.ArtC.生徒名簿Font, Brushes.Black, 60, 40);
 
@@ -442,7 +442,7 @@ namespace 生徒美術展データ入力アプリVersion2
                 };
                 // libgdiplus draws no vertical text: under Mono the lines are turned a quarter turn
                 // instead, the first line on the right at x=420 and the rest to its left.
-                if (Type.GetType("Mono.Runtime") != null)
+                if (ArtClass.IsMono)
                 {
                     SF.FormatFlags = 0;
                     e.Graphics.TranslateTransform(420, 100);

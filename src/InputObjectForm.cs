@@ -504,7 +504,7 @@ namespace 生徒美術展データ入力アプリVersion2
         {
             // Mono's grid neither raises CellToolTipTextNeeded nor shows a cell's tooltip, so there the
             // handler is run from here and its text shown by toolTip1.
-            if (Type.GetType("Mono.Runtime") == null) return;
+            if (!ArtClass.IsMono) return;
 
             var args = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
                 BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { "", e.RowIndex, e.ColumnIndex }, null);
