@@ -514,6 +514,10 @@ namespace 生徒美術展データ入力アプリVersion2
 
         private void txt_Validated(object sender, EventArgs e)
         {
+            // Mono's Form.WmClose raises Validated on every text box, also when the form closes
+            // itself on an unusable roster and the grid has no rows.
+            if (!生徒名簿完成済み) return;
+
             var t = (TextBox)sender;
 
             dgv作品一覧.CellValueChanged -= dgv作品一覧_CellValueChanged;

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using 生徒美術展データ入力アプリVersion2;
@@ -66,12 +67,39 @@ namespace Tests
         {
             NewDb();
             Ui.Pupil("03", "学年なし", 0);
-            Works((f, dgv) => Assert.Fail("opened"));
-            Assert.Equal(new[] { "確認:生徒名簿にエラーがあります。\n訂正してからでないと作品一覧の入力はできません。" }, Ui.Dialogs);
+            ClosesItself();
+            Assert.Equal("確認:生徒名簿にエラーがあります。\n訂正してからでないと作品一覧の入力はできません。", Ui.Dialogs[0]);
 
             Ui.NewDb();
-            Works((f, dgv) => Assert.Fail("opened"));
-            Assert.Equal(new[] { "確認:生徒名簿が空っぽです。\n１人でも入力してからでないと作品一覧の入力はできません。" }, Ui.Dialogs);
+            ClosesItself();
+            Assert.Equal("確認:生徒名簿が空っぽです。\n１人でも入力してからでないと作品一覧の入力はできません。", Ui.Dialogs[0]);
+        }
+
+        /// <summary>Opens the works form from the main window, which must stay and still open the roster.</summary>
+        static void ClosesItself()
+        {
+            Exception thrown = null;
+            // Ends the loops on an exception, so a form that it leaves open fails the test instead of hanging it.
+            ThreadExceptionEventHandler handler = (s, e) =>
+            {
+                thrown = e.Exception;
+                Application.ExitThread();
+            };
+            Application.ThreadException += handler;
+            var m = new MainForm();
+            m.Show();
+            try
+            {
+                Ui.Open<InputObjectForm>(Ui.Get<Button>(m, "btn作品一覧の入力").PerformClick, f => Assert.Fail("opened"));
+                Assert.True(m.Visible);
+                Ui.Open<InputNameForm>(Ui.Get<Button>(m, "btn生徒氏名と学年の入力").PerformClick, f => { });
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
+                m.Close();
+            }
+            Assert.Null(thrown);
         }
 
         [Fact]
