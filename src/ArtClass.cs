@@ -56,20 +56,17 @@ namespace 生徒美術展データ入力アプリVersion2
                 // Single quotes are doubled so an ID containing ' stays inside the Select filter's
                 // string literal.
                 DataRow dRow = dTbl氏名.Select("生徒ID = '" + ProductIDs[0].Trim().Replace("'", "''") + "'")[0];
-                // Only the first name is trimmed; later names are appended as stored.
                 mrWithGrade = dRow["生徒氏名"].ToString().Trim() + "(" + dRow["学年"].ToString() + "年)";
                 for (int k = 1; k < ProductIDs.Length; k++)
                 {
                     dRow = dTbl氏名.Select("生徒ID = '" + ProductIDs[k].Trim().Replace("'", "''") + "'")[0];
-                    mrWithGrade = mrWithGrade + "、" + dRow["生徒氏名"].ToString() + "(" + dRow["学年"].ToString() + "年)";
+                    mrWithGrade = mrWithGrade + "、" + dRow["生徒氏名"].ToString().Trim() + "(" + dRow["学年"].ToString() + "年)";
                 }
             }
             else
             {
-                // With no comma the ID is used without Trim, so surrounding spaces make the lookup
-                // miss.
-                DataRow dRow = dTbl氏名.Select("生徒ID = '" + ProductID.Replace("'", "''") + "'")[0];
-                mrWithGrade = dRow["生徒氏名"].ToString() + "(" + dRow["学年"].ToString() + "年)";
+                DataRow dRow = dTbl氏名.Select("生徒ID = '" + ProductID.Trim().Replace("'", "''") + "'")[0];
+                mrWithGrade = dRow["生徒氏名"].ToString().Trim() + "(" + dRow["学年"].ToString() + "年)";
             }
             return mrWithGrade;
         }

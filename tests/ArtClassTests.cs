@@ -62,7 +62,7 @@ namespace Tests
             Assert.Equal("山田太郎(2年)、佐藤花子(3年)", ArtC.MakersWithGrade("01, 02", roster));
             Assert.Equal("小林(1年)", ArtC.MakersWithGrade("0'", roster));
             Assert.Throws<IndexOutOfRangeException>(() => ArtC.MakersWithGrade("03", roster));
-            Assert.Throws<IndexOutOfRangeException>(() => ArtC.MakersWithGrade(" 02", roster));
+            Assert.Equal("佐藤花子(3年)", ArtC.MakersWithGrade(" 02", roster));
         }
     }
 }
