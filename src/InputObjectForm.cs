@@ -695,7 +695,7 @@ namespace 生徒美術展データ入力アプリVersion2
 
                 if (!string.IsNullOrEmpty(memList))
                 {
-                    xlSht.Cells[xlR, 4].value = Mfm.ArtC.MakersWithGrade(memList, dTbl氏名);
+                    xlSht.Cells[xlR, 4].Value = Mfm.ArtC.MakersWithGrade(memList, dTbl氏名);
                 }
                 else
                 {

@@ -93,9 +93,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public object Value { get; set; }
 
-        // Excel binds late and ignores the case of a member's name.
-        public object value { get { return Value; } set { Value = value; } }
-
         public Font Font { get; } = new Font();
 
         public Interior Interior { get; } = new Interior();
