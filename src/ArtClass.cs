@@ -47,25 +47,25 @@ namespace 生徒美術展データ入力アプリVersion2
         /// Builds the display text for a 制作者ID cell, e.g. "A1,B2" becomes "name1(2年)、name2(3年)".
         /// Each ID must match a row in dTbl氏名, since Select(...)[0] throws when none is found.
         /// </summary>
-        internal string MakersWithGrade(string ProductID, DataTable dTbl氏名)
+        internal string MakersWithGrade(string 制作者ID, DataTable dTbl氏名)
         {   // 作品タブのDGVの制作者ID列を文字列に変換
             string mrWithGrade;
-            if (ProductID.IndexOf(',') >= 0)
+            if (制作者ID.IndexOf(',') >= 0)
             {
-                string[] ProductIDs = ProductID.Split(',');
+                string[] 制作者IDs = 制作者ID.Split(',');
                 // Single quotes are doubled so an ID containing ' stays inside the Select filter's
                 // string literal.
-                DataRow dRow = dTbl氏名.Select("生徒ID = '" + ProductIDs[0].Trim().Replace("'", "''") + "'")[0];
+                DataRow dRow = dTbl氏名.Select("生徒ID = '" + 制作者IDs[0].Trim().Replace("'", "''") + "'")[0];
                 mrWithGrade = dRow["生徒氏名"].ToString().Trim() + "(" + dRow["学年"].ToString() + "年)";
-                for (int k = 1; k < ProductIDs.Length; k++)
+                for (int k = 1; k < 制作者IDs.Length; k++)
                 {
-                    dRow = dTbl氏名.Select("生徒ID = '" + ProductIDs[k].Trim().Replace("'", "''") + "'")[0];
+                    dRow = dTbl氏名.Select("生徒ID = '" + 制作者IDs[k].Trim().Replace("'", "''") + "'")[0];
                     mrWithGrade = mrWithGrade + "、" + dRow["生徒氏名"].ToString().Trim() + "(" + dRow["学年"].ToString() + "年)";
                 }
             }
             else
             {
-                DataRow dRow = dTbl氏名.Select("生徒ID = '" + ProductID.Trim().Replace("'", "''") + "'")[0];
+                DataRow dRow = dTbl氏名.Select("生徒ID = '" + 制作者ID.Trim().Replace("'", "''") + "'")[0];
                 mrWithGrade = dRow["生徒氏名"].ToString().Trim() + "(" + dRow["学年"].ToString() + "年)";
             }
             return mrWithGrade;
@@ -76,10 +76,10 @@ namespace 生徒美術展データ入力アプリVersion2
         /// </summary>
         internal bool 生徒数のチェック(DataTable 生徒Tbl, ref int 生徒数)
         {
-            生徒数 = (from c in Enumerable.Cast<DataRow>(生徒Tbl.Rows)
+            生徒数 = (from c in 生徒Tbl.Rows.Cast<DataRow>()
                      where !string.IsNullOrEmpty(c["生徒氏名"].ToString().Trim()) && Convert.ToInt32(c["学年"]) > 0
                      select c).Count();
-            if ((from c in Enumerable.Cast<DataRow>(生徒Tbl.Rows)
+            if ((from c in 生徒Tbl.Rows.Cast<DataRow>()
                  where !string.IsNullOrEmpty(c["生徒氏名"].ToString().Trim()) &&
                    Convert.ToInt32(c["学年"]) == 0
                  select c).Count() <= 0)
