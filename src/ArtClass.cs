@@ -94,11 +94,11 @@ namespace 生徒美術展データ入力アプリVersion2
         /// </summary>
         internal bool 作品一覧のチェック(DataTable 作品Tbl, ref int 作品数)
         {
-            作品数 = (from c in Enumerable.Cast<DataRow>(作品Tbl.Rows)
+            作品数 = (from c in 作品Tbl.Rows.Cast<DataRow>()
                      where !string.IsNullOrEmpty(c["制作者ID"].ToString().Trim()) &&
                            !string.IsNullOrEmpty(c["種別"].ToString().Trim()) && !string.IsNullOrEmpty(c["サイズ"].ToString().Trim())
                      select c).Count();
-            if ((from c in Enumerable.Cast<DataRow>(作品Tbl.Rows)
+            if ((from c in 作品Tbl.Rows.Cast<DataRow>()
                  where !string.IsNullOrEmpty(c["制作者ID"].ToString().Trim()) &&
                   (string.IsNullOrEmpty(c["種別"].ToString().Trim()) || string.IsNullOrEmpty(c["サイズ"].ToString().Trim()))
                  select c).Count() <= 0)
