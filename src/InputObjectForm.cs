@@ -98,8 +98,7 @@ namespace 生徒美術展データ入力アプリVersion2
         {
             if (生徒名簿完成済み)
             {
-                // Opacity values of 1 or more all mean fully opaque.
-                Opacity = 100;
+                Opacity = 1;
                 return;
             }
 
@@ -150,7 +149,7 @@ namespace 生徒美術展データ入力アプリVersion2
 
             // The builder is never used by name; constructing it attaches it to the adapter, which
             // then derives the UPDATE commands that Update needs for modified rows.
-            var cBld = new OleDbCommandBuilder(oAdp作品);
+            new OleDbCommandBuilder(oAdp作品);
 
             oAdp作品.Update(dTbl作品);
 
@@ -493,7 +492,7 @@ namespace 生徒美術展データ入力アプリVersion2
             // Only the maker column gets a tooltip, listing each maker with their grade.
             if (e.ColumnIndex != 2) return;
 
-            if (string.IsNullOrEmpty(dgv作品一覧.Rows[e.RowIndex].Cells[2].Value.ToString())) return;
+            if (string.IsNullOrEmpty(dgv作品一覧.Rows[e.RowIndex].Cells["制作者ID"].Value.ToString())) return;
 
             var id = dgv作品一覧.Rows[e.RowIndex].Cells["制作者ID"].Value.ToString();
 
@@ -572,7 +571,7 @@ namespace 生徒美術展データ入力アプリVersion2
                     作品一覧のExcel出力ToolStripMenuItem.Enabled = false;
                     編集ToolStripMenuItem.Enabled = false;
 
-                    toolStripStatusLabel2.Text = $"内、立体の個数：{0}個";
+                    toolStripStatusLabel2.Text = "内、立体の個数：0個";
                 }
             }
             else
@@ -594,7 +593,7 @@ namespace 生徒美術展データ入力アプリVersion2
                 }
                 else
                 {
-                    toolStripStatusLabel2.Text = $"内、立体の個数：{0}個";
+                    toolStripStatusLabel2.Text = "内、立体の個数：0個";
                 }
             }
         }
