@@ -135,8 +135,8 @@ namespace 生徒美術展データ入力アプリVersion2
             // Answering No closes without writing to the database; the changes are lost.
             if (MessageBox.Show("変更を保存しますか？", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
 
-            var b = Mfm.ArtC.作品一覧のチェック(dTbl作品, ref count);
-            if (!b)
+            var IsOK = Mfm.ArtC.作品一覧のチェック(dTbl作品, ref count);
+            if (!IsOK)
             {
                 if (MessageBox.Show("制作者IDが入力されているのに、種別、サイズがそろっていない作品が存在します\nこのまま変更を保存して閉じてよろしいですか？", "警告", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning)
                     == DialogResult.Cancel)
@@ -153,7 +153,7 @@ namespace 生徒美術展データ入力アプリVersion2
 
             oAdp作品.Update(dTbl作品);
 
-            if (!b)
+            if (!IsOK)
             {
                 new MessageForm("エラー", "変更が保存されました\n\n作品一覧に入力エラーがあります\n訂正なしにこのArtDBを支部に送付しないでください").ShowDialog();
             }
@@ -545,18 +545,18 @@ namespace 生徒美術展データ入力アプリVersion2
         {
             int cnt = 0;
 
-            bool b = Mfm.ArtC.作品一覧のチェック(dTbl作品, ref cnt);
+            bool IsOK = Mfm.ArtC.作品一覧のチェック(dTbl作品, ref cnt);
 
             toolStripStatusLabel1.Text = $"現在の入力済み作品数：{cnt}個";
 
-            if (b)
+            if (IsOK)
             {
                 if (cnt > 0)
                 {
                     作品一覧のExcel出力ToolStripMenuItem.Enabled = true;
                     編集ToolStripMenuItem.Enabled = true;
 
-                    var rrC = dTbl作品.Rows
+                    var 立体数 = dTbl作品.Rows
                                         .Cast<DataRow>()
                                         .Count(x => 
                                         !string.IsNullOrEmpty(x["制作者ID"].ToString()) &&
@@ -564,7 +564,7 @@ namespace 生徒美術展データ入力アプリVersion2
                                         !string.IsNullOrEmpty(x["サイズ"].ToString().Trim()) &&
                                         x["種別"].ToString().StartsWith("立体："));
 
-                    toolStripStatusLabel2.Text = $"内、立体の個数：{rrC}個";
+                    toolStripStatusLabel2.Text = $"内、立体の個数：{立体数}個";
                 }
                 else
                 {
@@ -581,7 +581,7 @@ namespace 生徒美術展データ入力アプリVersion2
 
                 if (cnt > 0)
                 {
-                    var rrC = dTbl作品.Rows
+                    var 立体数 = dTbl作品.Rows
                                         .Cast<DataRow>()
                                         .Count(x =>
                                         !string.IsNullOrEmpty(x["制作者ID"].ToString()) &&
@@ -589,7 +589,7 @@ namespace 生徒美術展データ入力アプリVersion2
                                         !string.IsNullOrEmpty(x["サイズ"].ToString().Trim()) &&
                                         x["種別"].ToString().StartsWith("立体："));
 
-                    toolStripStatusLabel2.Text = $"内、立体の個数：{rrC}個";
+                    toolStripStatusLabel2.Text = $"内、立体の個数：{立体数}個";
                 }
                 else
                 {
