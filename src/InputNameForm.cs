@@ -330,9 +330,9 @@ namespace 生徒美術展データ入力アプリVersion2
             // These rectangles must be reset before every print, because PrintPage moves them down
             // in place with Offset. The ID, name and grade columns span x 60–120, 120–280 and
             // 280–320.
-            Mfm.ArtC.生徒名簿Recs[0] = new RectangleF(60, 80, 60, 20);
-            Mfm.ArtC.生徒名簿Recs[1] = new RectangleF(120, 80, 160, 20);
-            Mfm.ArtC.生徒名簿Recs[2] = new RectangleF(280, 80, 40, 20);
+            Mfm.ArtC.生徒名簿Recs[0] = new RectangleF(ArtClass.生徒名簿StartX, ArtClass.生徒名簿StartY, 60, ArtClass.生徒名簿Height);
+            Mfm.ArtC.生徒名簿Recs[1] = new RectangleF(120, ArtClass.生徒名簿StartY, 160, ArtClass.生徒名簿Height);
+            Mfm.ArtC.生徒名簿Recs[2] = new RectangleF(280, ArtClass.生徒名簿StartY, 40, ArtClass.生徒名簿Height);
 
             printDialog1.Document = printDocument1;
 
@@ -365,15 +365,15 @@ namespace 生徒美術展データ入力アプリVersion2
             // Mono's print surface takes these coordinates as points, not as the printer's 1/100 inch.
             if (ArtClass.IsMono) e.Graphics.ScaleTransform(0.72f, 0.72f);
 
-            e.Graphics.DrawString(Mfm.学校ID + "  " + Mfm.正式名 + "  生徒名簿", Mfm.ArtC.生徒名簿Font, Brushes.Black, 60, 40);
+            e.Graphics.DrawString(Mfm.学校ID + "  " + Mfm.正式名 + "  生徒名簿", Mfm.ArtC.生徒名簿Font, Brushes.Black, ArtClass.生徒名簿StartX, 40);
 
             e.Graphics.DrawString("生徒ID", Mfm.ArtC.生徒名簿Font, Brushes.Black, Mfm.ArtC.生徒名簿Recs[0], Mfm.ArtC.生徒名簿sfC);
             e.Graphics.DrawString("生徒氏名", Mfm.ArtC.生徒名簿Font, Brushes.Black, Mfm.ArtC.生徒名簿Recs[1], Mfm.ArtC.生徒名簿sfL);
             e.Graphics.DrawString("学年", Mfm.ArtC.生徒名簿Font, Brushes.Black, Mfm.ArtC.生徒名簿Recs[2], Mfm.ArtC.生徒名簿sfC);
 
-            Mfm.ArtC.生徒名簿Recs[0].Offset(0, +20);
-            Mfm.ArtC.生徒名簿Recs[1].Offset(0, +20);
-            Mfm.ArtC.生徒名簿Recs[2].Offset(0, +20);
+            Mfm.ArtC.生徒名簿Recs[0].Offset(0, ArtClass.生徒名簿Height);
+            Mfm.ArtC.生徒名簿Recs[1].Offset(0, ArtClass.生徒名簿Height);
+            Mfm.ArtC.生徒名簿Recs[2].Offset(0, ArtClass.生徒名簿Height);
 
             int I = 0;
 
@@ -390,17 +390,17 @@ namespace 生徒美術展データ入力アプリVersion2
             {
                 if (I == 50)
                 {
-                    Mfm.ArtC.生徒名簿Recs[0] = new RectangleF(420, 80, 60, 20);
-                    Mfm.ArtC.生徒名簿Recs[1] = new RectangleF(480, 80, 160, 20);
-                    Mfm.ArtC.生徒名簿Recs[2] = new RectangleF(640, 80, 40, 20);
+                    Mfm.ArtC.生徒名簿Recs[0] = new RectangleF(420, ArtClass.生徒名簿StartY, 60, ArtClass.生徒名簿Height);
+                    Mfm.ArtC.生徒名簿Recs[1] = new RectangleF(480, ArtClass.生徒名簿StartY, 160, ArtClass.生徒名簿Height);
+                    Mfm.ArtC.生徒名簿Recs[2] = new RectangleF(640, ArtClass.生徒名簿StartY, 40, ArtClass.生徒名簿Height);
 
                     e.Graphics.DrawString("生徒ID", Mfm.ArtC.生徒名簿Font, Brushes.Black, Mfm.ArtC.生徒名簿Recs[0], Mfm.ArtC.生徒名簿sfC);
                     e.Graphics.DrawString("生徒氏名", Mfm.ArtC.生徒名簿Font, Brushes.Black, Mfm.ArtC.生徒名簿Recs[1], Mfm.ArtC.生徒名簿sfL);
                     e.Graphics.DrawString("学年", Mfm.ArtC.生徒名簿Font, Brushes.Black, Mfm.ArtC.生徒名簿Recs[2], Mfm.ArtC.生徒名簿sfC);
 
-                    Mfm.ArtC.生徒名簿Recs[0].Offset(0, +20);
-                    Mfm.ArtC.生徒名簿Recs[1].Offset(0, +20);
-                    Mfm.ArtC.生徒名簿Recs[2].Offset(0, +20);
+                    Mfm.ArtC.生徒名簿Recs[0].Offset(0, ArtClass.生徒名簿Height);
+                    Mfm.ArtC.生徒名簿Recs[1].Offset(0, ArtClass.生徒名簿Height);
+                    Mfm.ArtC.生徒名簿Recs[2].Offset(0, ArtClass.生徒名簿Height);
                 }
 
                 string Str = DR["生徒氏名"].ToString().Trim();
@@ -412,9 +412,9 @@ namespace 生徒美術展データ入力アプリVersion2
                     e.Graphics.DrawString(Str, Mfm.ArtC.生徒名簿Font, Brushes.Black, Mfm.ArtC.生徒名簿Recs[1], Mfm.ArtC.生徒名簿sfL);
                     e.Graphics.DrawString(Grad.ToString(), Mfm.ArtC.生徒名簿Font, Brushes.Black, Mfm.ArtC.生徒名簿Recs[2], Mfm.ArtC.生徒名簿sfC);
 
-                    Mfm.ArtC.生徒名簿Recs[0].Offset(0, +20);
-                    Mfm.ArtC.生徒名簿Recs[1].Offset(0, +20);
-                    Mfm.ArtC.生徒名簿Recs[2].Offset(0, +20);
+                    Mfm.ArtC.生徒名簿Recs[0].Offset(0, ArtClass.生徒名簿Height);
+                    Mfm.ArtC.生徒名簿Recs[1].Offset(0, ArtClass.生徒名簿Height);
+                    Mfm.ArtC.生徒名簿Recs[2].Offset(0, ArtClass.生徒名簿Height);
 
                     I++;
                 }
@@ -426,9 +426,9 @@ namespace 生徒美術展データ入力アプリVersion2
 
                     Err = true;
 
-                    Mfm.ArtC.生徒名簿Recs[0].Offset(0, +20);
-                    Mfm.ArtC.生徒名簿Recs[1].Offset(0, +20);
-                    Mfm.ArtC.生徒名簿Recs[2].Offset(0, +20);
+                    Mfm.ArtC.生徒名簿Recs[0].Offset(0, ArtClass.生徒名簿Height);
+                    Mfm.ArtC.生徒名簿Recs[1].Offset(0, ArtClass.生徒名簿Height);
+                    Mfm.ArtC.生徒名簿Recs[2].Offset(0, ArtClass.生徒名簿Height);
 
                     I++;
                 }
