@@ -239,7 +239,7 @@ namespace 生徒美術展データ入力アプリVersion2
         {
             // Accepts only the characters '0' to '4' and Backspace. Together with MaxInputLength =
             // 1, a typed grade is therefore 0–4.
-            if ((e.KeyChar < 0x30 || 0x34 < e.KeyChar) && e.KeyChar != 0x08)
+            if ((e.KeyChar < '0' || '4' < e.KeyChar) && e.KeyChar != '\b')
                 e.Handled = true;
         }
 
