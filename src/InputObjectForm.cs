@@ -415,9 +415,8 @@ namespace 生徒美術展データ入力アプリVersion2
 
             if (hitResult.ColumnIndex != -1 && hitResult.RowIndex != -1)
             {
-                // Column 2 is 制作者ID, whatever cell the drop landed on; the combo column replaces
-                // 種別 at its own index, so this position does not move.
-                var dgvC = dgv作品一覧[2, hitResult.RowIndex];
+                // The ID goes into the row's 制作者ID, whatever cell the drop landed on.
+                var dgvC = dgv作品一覧.Rows[hitResult.RowIndex].Cells["制作者ID"];
 
                 // Setting CurrentCell would raise SelectionChanged, so the text boxes are loaded
                 // here by hand with TextChanged detached.
@@ -490,7 +489,7 @@ namespace 生徒美術展データ入力アプリVersion2
             if (e.RowIndex < 0) return;
 
             // Only the maker column gets a tooltip, listing each maker with their grade.
-            if (e.ColumnIndex != 2) return;
+            if (e.ColumnIndex != dgv作品一覧.Columns["制作者ID"].Index) return;
 
             if (string.IsNullOrEmpty(dgv作品一覧.Rows[e.RowIndex].Cells["制作者ID"].Value.ToString())) return;
 
