@@ -510,6 +510,26 @@ namespace 生徒美術展データ入力アプリVersion2
             toolTip1.SetToolTip(dgv作品一覧, args.ToolTipText);
         }
 
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            // Mono's grid moves Tab, → and End from 種別, its last visible column, onto the hidden
+            // サイズ and is then left with no current cell. Here they do what they do on Windows:
+            // → and End stay, and Tab goes to the next row's first cell, or on from the last row.
+            if (ArtClass.IsMono && dgv作品一覧.ContainsFocus && dgv作品一覧.CurrentCell?.OwningColumn.Name == "種別")
+            {
+                if (keyData == Keys.Right || keyData == Keys.End) return true;
+                if (keyData == Keys.Tab)
+                {
+                    if (dgv作品一覧.CurrentRow.Index < dgv作品一覧.Rows.Count - 1)
+                        dgv作品一覧.CurrentCell = dgv作品一覧.Rows[dgv作品一覧.CurrentRow.Index + 1].Cells[0];
+                    else
+                        SelectNextControl(dgv作品一覧, true, true, true, true);
+                    return true;
+                }
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         private void txt_Validated(object sender, EventArgs e)
         {
             // Mono's Form.WmClose raises Validated on every text box, also when the form closes

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using 生徒美術展データ入力アプリVersion2;
@@ -78,14 +77,6 @@ namespace Tests
         /// <summary>Opens the works form from the main window, which must stay and still open the roster.</summary>
         static void ClosesItself()
         {
-            Exception thrown = null;
-            // Ends the loops on an exception, so a form that it leaves open fails the test instead of hanging it.
-            ThreadExceptionEventHandler handler = (s, e) =>
-            {
-                thrown = e.Exception;
-                Application.ExitThread();
-            };
-            Application.ThreadException += handler;
             var m = new MainForm();
             m.Show();
             try
@@ -96,10 +87,8 @@ namespace Tests
             }
             finally
             {
-                Application.ThreadException -= handler;
                 m.Close();
             }
-            Assert.Null(thrown);
         }
 
         [Fact]
@@ -193,6 +182,32 @@ namespace Tests
             Assert.Equal("○○高等学校\n非選考\t作品ID\t種別\t制作者\tサイズ\t素材\t備考\n" +
                          "○\t'001\t立体：彫刻\t山田太郎(2年)、佐藤花子(3年)\t30cm\t木\t重い\n" +
                          "\t'003\tErr\t佐藤花子(3年)\tErr\n", sheet);
+        }
+
+        [Fact]
+        public void 種別でEndと右は留まりTabは次の行へ進みExcel出力と保存ができる()
+        {
+            NewDb(new[] { "001", "", "", "A4" }, new[] { "002", "02", "立体：彫刻", "30cm" });
+            string sheet = null;
+            Works((f, dgv) =>
+            {
+                Drop(f, 0, 0, 3);
+                dgv.Rows[0].Cells["種別"].Value = "平面：版画";
+                dgv.Focus();
+                dgv.CurrentCell = dgv.Rows[0].Cells["種別"];
+                foreach (var key in new[] { Keys.End, Keys.Right, Keys.Tab })
+                {
+                    var m = Message.Create(dgv.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+                    dgv.PreProcessMessage(ref m);
+                    Assert.Equal(key == Keys.Tab ? new Point(0, 1) : new Point(3, 0), dgv.CurrentCellAddress);
+                }
+                sheet = Ui.Output(() => Ui.Click(f, "作品一覧のExcel出力ToolStripMenuItem_Click"));
+                Ui.Answer("Yes");
+                f.Close();
+            });
+            Assert.Equal("○○高等学校\n非選考\t作品ID\t種別\t制作者\tサイズ\t素材\t備考\n" +
+                         "\t'001\t平面：版画\t山田太郎(2年)\tA4\n\t'002\t立体：彫刻\t佐藤花子(3年)\t30cm\n", sheet);
+            Assert.Equal("False|01|平面：版画|A4||", Work("001"));
         }
 
         [Fact]

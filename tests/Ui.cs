@@ -71,6 +71,13 @@ namespace Tests
         {
             StartAnswerer();
             Exception error = null;
+            // An exception in the forms' events ends the thread's loops, so a fault fails the test instead of hanging it.
+            System.Threading.ThreadExceptionEventHandler thrown = (s, e) =>
+            {
+                error = error ?? e.Exception;
+                Application.ExitThread();
+            };
+            Application.ThreadException += thrown;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -89,6 +96,7 @@ namespace Tests
             try { open(); }
             finally
             {
+                Application.ThreadException -= thrown;
                 timer.Dispose();
                 aborting = false;
             }
