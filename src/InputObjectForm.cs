@@ -671,9 +671,11 @@ namespace 生徒美術展データ入力アプリVersion2
             xlSht.Cells[1, 6].Value = "素材";
             xlSht.Cells[1, 7].Value = "備考";
 
+            var 現在のセル = dgv作品一覧.CurrentCellAddress;
             dgv作品一覧.SelectionChanged -= dgv作品一覧_SelectionChanged;
             // Only rows with a maker are exported. Filtering moves the grid's current row, so
-            // SelectionChanged is detached here and when the filter is lifted.
+            // SelectionChanged is detached here and when the filter is lifted, and the current
+            // cell is then put back, the row that the text boxes still show.
             dView作品.RowFilter = "TRIM(制作者ID) <> ''";
             dgv作品一覧.SelectionChanged += dgv作品一覧_SelectionChanged;
 
@@ -748,6 +750,7 @@ namespace 生徒美術展データ入力アプリVersion2
 
             dgv作品一覧.SelectionChanged -= dgv作品一覧_SelectionChanged;
             dView作品.RowFilter = "";
+            dgv作品一覧.CurrentCell = dgv作品一覧[現在のセル.X, 現在のセル.Y];
             dgv作品一覧.SelectionChanged += dgv作品一覧_SelectionChanged;
 
             xlSht.Columns["A:D"].EntireColumn.AutoFit();

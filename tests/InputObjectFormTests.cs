@@ -211,6 +211,22 @@ namespace Tests
         }
 
         [Fact]
+        public void 空の行を選んでExcel出力し閉じても作品のサイズは残る()
+        {
+            NewDb(new[] { "001", "01", "平面：版画", "A3" }, new[] { "002", "02", "立体：彫刻", "B4" });
+            Works((f, dgv) =>
+            {
+                dgv.Rows[0].Cells["非選考"].Value = true;
+                dgv.CurrentCell = dgv.Rows[3].Cells["制作者ID"];
+                Ui.Output(() => Ui.Click(f, "作品一覧のExcel出力ToolStripMenuItem_Click"));
+                Ui.Answer("Yes");
+                f.Close();
+            });
+            Assert.Equal("True|01|平面：版画|A3||", Work("001"));
+            Assert.Equal("False|02|立体：彫刻|B4||", Work("002"));
+        }
+
+        [Fact]
         public void 全データ消去はすべての作品を消す()
         {
             NewDb(new[] { "001", "01", "立体：彫刻", "30cm" }, new[] { "030", "02", "平面：版画", "A4" });
